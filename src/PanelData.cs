@@ -21,24 +21,24 @@ namespace RhinoWindows.Forms
         /// <summary>
         /// Create an instance of this panel on the specified Rhino document. 
         /// </summary>
-        /// <param name="documentSerailNumber">Rhino document serial number</param>
-        public PanelInstance FindOrCreate(uint documentSerailNumber)
+        /// <param name="documentSerialNumber">Rhino document serial number</param>
+        public PanelInstance FindOrCreate(uint documentSerialNumber)
         {
             // Locate any existing panel for this document   
-            var info = Instance(documentSerailNumber, true);
+            var info = Instance(documentSerialNumber, true);
             // An existing entry can hold a null PanelObject after Close or DestroyWindow emptied
             // it, so the entry is reused and only the object is rebuilt.
             if (info?.PanelObject != null)
                 return info;            
             // A constructor taking a uint gets the document serial number; any other panel type is
             // built with no arguments.
-            var constructorArgs = PanelType.GetConstructor(new []{typeof(uint)}) == null ? new object[0] : new object[] { documentSerailNumber };            
+            var constructorArgs = PanelType.GetConstructor(new []{typeof(uint)}) == null ? new object[0] : new object[] { documentSerialNumber };            
             // Instance was called with createIfNotFound true, so this branch only matters if that
             // call returns null.
             if (info == null)
             {
                 info = new PanelInstance();                
-                Panels[documentSerailNumber] = info;
+                Panels[documentSerialNumber] = info;
             }
             info.PanelObject = Activator.CreateInstance(PanelType, constructorArgs);
             // Windows Forms panels are checked first; the panel needs no host because it already
@@ -56,7 +56,7 @@ namespace RhinoWindows.Forms
                 }
                 // Each supported branch registers the document observer; DestroyWindow and Close
                 // remove it again.
-                PanelsServices.AddRhinoDocObserver(info.PanelObject, documentSerailNumber);                
+                PanelsServices.AddRhinoDocObserver(info.PanelObject, documentSerialNumber);                
                 return info;
             }
             // WPF panels are wrapped in an element host, and its visibility changes are passed on
@@ -71,7 +71,7 @@ namespace RhinoWindows.Forms
                 };
                 info.WpfHost = new WpfElementHost(fe, null);
                 info.WpfHost.VisibleChanged += info.WpfVisibilityChanged;
-                PanelsServices.AddRhinoDocObserver(info.PanelObject, documentSerailNumber);
+                PanelsServices.AddRhinoDocObserver(info.PanelObject, documentSerialNumber);
                 return info;
             }
             // Here Control is the Eto control, since Windows Forms controls were handled above as
@@ -86,7 +86,7 @@ namespace RhinoWindows.Forms
                 };
 
                 info.EtoHost.VisibleChanged += info.EtoVisibilityChanged;
-                PanelsServices.AddRhinoDocObserver(info.PanelObject, documentSerailNumber);
+                PanelsServices.AddRhinoDocObserver(info.PanelObject, documentSerialNumber);
 
                 control2.KeyDown += (sender, args) =>
                 {
