@@ -76,11 +76,11 @@ namespace RhinoWindows.Forms
             }
             // Here Control is the Eto control, since Windows Forms controls were handled above as
             // IWin32Window.
-            var control2 = info.PanelObject as Control;
-            if (control2 != null)
+            var etoControl = info.PanelObject as Control;
+            if (etoControl != null)
             {
                 // The host background takes the panel paint color from the application settings.
-                info.EtoHost = new EtoElementHost(control2, null)
+                info.EtoHost = new EtoElementHost(etoControl, null)
                 {
                     BackColor = Rhino.ApplicationSettings.AppearanceSettings.GetPaintColor(Rhino.ApplicationSettings.PaintColor.PanelBackground)
                 };
@@ -88,7 +88,7 @@ namespace RhinoWindows.Forms
                 info.EtoHost.VisibleChanged += info.EtoVisibilityChanged;
                 PanelsServices.AddRhinoDocObserver(info.PanelObject, documentSerialNumber);
 
-                control2.KeyDown += (sender, args) =>
+                etoControl.KeyDown += (sender, args) =>
                 {
                     if (args.Key == Keys.F1)
                         F1Pressed(info.PanelObject);
